@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using UnityEngine;
 using AIS;
 using Facebook;
-using SampleClassLibrary;
 
 /// <summary>
 /// Drives every screen and the gameplay loop from one component. escValueIs records the current
@@ -1703,6 +1702,7 @@ public class AllButtonController : MonoBehaviour
 	void ManageTargetScore()
 	{
 		PlayerController.targetScore = PlayerController.targetScore + targetScoreIncrement;
+		targetTextMesh.text = string.Empty+PlayerController.targetScore;
 	}
 	
 	IEnumerator StageIncrement()
