@@ -106,7 +106,10 @@ public class Player
         return null;
     }
 
-    /// <summary>The screen or court in view (with the score, target and timer texts on a court), and any dialog open over it.</summary>
+    /// <summary>
+    /// The screen or court in view (with the card in view on court selection, and the score, target
+    /// and timer texts on a court), and any dialog open over it.
+    /// </summary>
     public string Status()
     {
         Vector3 view = scene.uiCamera.transform.position;
@@ -118,6 +121,10 @@ public class Player
             if (Math.Abs(view.x - places[i, 0]) < 0.01f && Math.Abs(view.y - places[i, 1]) < 0.01f)
             {
                 shown = i < 6 ? names[i] : names[i] + " | score " + scene.score.text + " | target " + scene.target.text + " | time " + scene.timer.text;
+                if (i == 1 && ScrollView.orthoCameraHit.collider != null)
+                {
+                    shown += " | card " + ScrollView.orthoCameraHit.collider.name;
+                }
             }
         }
         GameObject languageMenu = EngineLoop.objects.Find(o => o.name == "LanguageMenu");

@@ -43,11 +43,11 @@ public class JobTests : GameTest
     [Fact]
     public void CourtSelection_PagesTheCardsAndGoesBack()
     {
-        Assert.Equal("screen: court selection", Do("tap ButtonPlay", "wait 1"));
+        Assert.Equal("screen: court selection | card LevelScreen01", Do("tap ButtonPlay", "wait 1"));
         Assert.Contains("[ads] interstitial queued", Printed());
         Do("swipe LevelScreen01 -120 0", "wait 1");
         Assert.Equal(-5, scene.controller.levelContainer.localPosition.x, 2);
-        Assert.NotNull(player.PixelOf("LevelScreen02"));
+        Assert.Equal("screen: court selection | card LevelScreen02", player.Status());
         Assert.Equal("screen: main screen", Do("tap ButtonBackScrollView", "wait 1"));
     }
 
@@ -176,7 +176,7 @@ public class JobTests : GameTest
     public void Menu_GoesToCourtSelection()
     {
         StartCourt1();
-        Assert.Equal("screen: court selection", Do("tap ButtonEsc", "wait 1", "tap ButtonMenu", "wait 1"));
+        Assert.Equal("screen: court selection | card LevelScreen01", Do("tap ButtonEsc", "wait 1", "tap ButtonMenu", "wait 1"));
         Assert.False(Court1.level.activeSelf);
     }
 
