@@ -106,6 +106,8 @@ public class JobTests : GameTest
         Assert.Equal(0, AllButtonController.timerValue);
         Assert.False(InputX.enabled);
         Assert.False(scene.music.isPlaying);
+        Do("swipe Ball02 0 150");
+        Assert.Equal(0, Court1.balls[1].velocity.z);
         Assert.Equal("screen: stage failed", Do("wait 2.1"));
     }
 
