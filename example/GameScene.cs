@@ -147,6 +147,7 @@ public class GameScene
         {
             courts[n] = BuildCourt(n + 1, layout, music, tick);
         }
+        Transform[] hitTexts = Array.ConvertAll(courts, c => c.hitText);
         foreach (Court court in courts)
         {
             foreach (Rigidbody ball in court.balls)
@@ -154,7 +155,7 @@ public class GameScene
                 Add<PlayerController>(ball.gameObject, new { hand, scoreTextMesh = score, targetTextMesh = target, audioSource05 = throwSound, ballThrowClip = new AudioClip("Throw"), ballSpeedX = 10f, ballSpeedY = 10f, maxVelocity = 800f, minVelocity = 400f, ball01 = court.balls[0], ball02 = court.balls[1], ball03 = court.balls[2], ballShadow01 = court.shadows[0], ballShadow02 = court.shadows[1], ballShadow03 = court.shadows[2], allButtonController = controller });
             }
             Add<ScaleManagement>(court.level, new { backWall = court.backWall, ball01 = court.balls[0].transform, ball02 = court.balls[1].transform, ball03 = court.balls[2].transform, level01 = courts[0].level });
-            Add<Detector02Controller>(court.rim, new { hand, level01 = courts[0].level, level02 = courts[1].level, level03 = courts[2].level, level04 = courts[3].level, audioSource06 = voice, appreciationClip = cheerClips, basket01 = courts[0].basket.transform, basket02 = courts[1].basket.transform, basket03 = courts[2].basket.transform, basket04 = courts[3].basket.transform, ringSound = new AudioClip("Ring"), appreciationText = cheers, basketHitText = Array.ConvertAll(courts, c => c.hitText), scoreText = score, scoreTextMesh = score, targetTextMesh = target, basketHitEffect01 = courts[0].hitEffect.gameObject, basketHitEffect02 = courts[1].hitEffect.gameObject, basketHitEffect03 = courts[2].hitEffect.gameObject, basketHitEffect04 = courts[3].hitEffect.gameObject, curve });
+            Add<Detector02Controller>(court.rim, new { hand, level01 = courts[0].level, level02 = courts[1].level, level03 = courts[2].level, level04 = courts[3].level, audioSource06 = voice, appreciationClip = cheerClips, basket01 = courts[0].basket.transform, basket02 = courts[1].basket.transform, basket03 = courts[2].basket.transform, basket04 = courts[3].basket.transform, ringSound = new AudioClip("Ring"), appreciationText = cheers, basketHitText = hitTexts, scoreText = score, scoreTextMesh = score, targetTextMesh = target, basketHitEffect01 = courts[0].hitEffect.gameObject, basketHitEffect02 = courts[1].hitEffect.gameObject, basketHitEffect03 = courts[2].hitEffect.gameObject, basketHitEffect04 = courts[3].hitEffect.gameObject, curve });
         }
 
         Set(controller, new

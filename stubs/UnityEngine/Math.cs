@@ -106,7 +106,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point;
-        public float distance;
     }
 
     public struct Touch

@@ -53,17 +53,13 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying;
-
         public void Play()
         {
-            isPlaying = true;
             Console.WriteLine("[particles] " + name + " plays");
         }
 
         public void Stop()
         {
-            isPlaying = false;
         }
     }
 

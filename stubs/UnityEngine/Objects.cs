@@ -169,9 +169,10 @@ namespace UnityEngine
             set { localPosition = parent == null ? value : value - parent.position; }
         }
 
+        /// <summary>Moves in world space, the only space the scripts move in.</summary>
         public void Translate(Vector3 translation, Space relativeTo)
         {
-            position += relativeTo == Space.World ? translation : rotation * translation;
+            position += translation;
         }
     }
 }

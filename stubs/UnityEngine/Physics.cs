@@ -43,7 +43,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public static class Physics
@@ -189,7 +188,7 @@ namespace UnityEngine
                 if (near <= far && near <= nearest)
                 {
                     nearest = near;
-                    hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * near, distance = near };
+                    hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * near };
                 }
             }
             return hitInfo.collider != null;
