@@ -451,8 +451,8 @@ public class AllButtonController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Success is judged by the response text containing "id". A text containing "cancelled" in any
-	/// case counts as a user cancel. With null Text the HUD is left untouched.
+	/// Success is judged by an answer with no error whose text contains "id". A text containing
+	/// "cancelled" in any case counts as a user cancel. With null Text the HUD is left untouched.
 	/// </summary>
 	void posted(FBResult result)
     {
@@ -467,7 +467,7 @@ public class AllButtonController : MonoBehaviour
 			
         if (result.Text != null)
         {
-            if (result.Text.Contains("id"))
+            if (result.Error == null && result.Text.Contains("id"))
             {
                 AISHud.Instance.HideProcessingWithSuccess("Done");
 				buttonLogout.SetActive(FB.IsLoggedIn);

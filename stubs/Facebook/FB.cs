@@ -21,6 +21,7 @@ namespace Facebook
         static bool loggedIn;
         static int posts;
         static string nextAnswer;
+        static string nextError;
 
         public static bool IsLoggedIn { get { return loggedIn; } }
 
@@ -62,9 +63,10 @@ namespace Facebook
             nextAnswer = "cancel";
         }
 
-        public static void FailNext()
+        public static void FailNext(string error)
         {
             nextAnswer = "fail";
+            nextError = error;
         }
 
         static FBResult Answer(string success)
@@ -75,7 +77,7 @@ namespace Facebook
             }
             if (nextAnswer == "fail")
             {
-                return new FBResult { Text = "{\"error\":\"the post was refused\"}", Error = "the post was refused" };
+                return new FBResult { Text = "{\"error\":\"" + nextError + "\"}", Error = nextError };
             }
             return new FBResult { Text = success };
         }
