@@ -121,7 +121,7 @@ public class RuleTests : GameTest
         FB.CancelNext();
         Do("tap ButtonFacebook");
         Assert.Contains("[hud] Cancelled", Printed());
-        FB.FailNext("invalid link");
+        FB.FailNext();
         Do("tap ButtonFacebook");
         string printed = Printed();
         Assert.Contains("[hud] Failed", printed);

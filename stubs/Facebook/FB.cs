@@ -21,7 +21,6 @@ namespace Facebook
         static bool loggedIn;
         static int posts;
         static string nextAnswer;
-        static string nextError;
 
         public static bool IsLoggedIn { get { return loggedIn; } }
 
@@ -63,10 +62,9 @@ namespace Facebook
             nextAnswer = "cancel";
         }
 
-        public static void FailNext(string error)
+        public static void FailNext()
         {
             nextAnswer = "fail";
-            nextError = error;
         }
 
         static FBResult Answer(string success)
@@ -77,7 +75,7 @@ namespace Facebook
             }
             if (nextAnswer == "fail")
             {
-                return new FBResult { Text = "{\"error\":\"" + nextError + "\"}", Error = nextError };
+                return new FBResult { Text = "{\"error\":\"the post was refused\"}", Error = "the post was refused" };
             }
             return new FBResult { Text = success };
         }
