@@ -389,8 +389,7 @@ public class AllButtonController : MonoBehaviour
 		// the same feed.
 		if (FB.IsLoggedIn)
         {
-			string link = link_share();
-			string linkToShare = link;
+			string linkToShare = link_share();
             FB.Feed(
                     string.Empty,
                     linkToShare,
@@ -420,8 +419,7 @@ public class AllButtonController : MonoBehaviour
 		buttonLogout.SetActive(FB.IsLoggedIn);
 		if (FB.IsLoggedIn)
         {
-			string link = link_share();
-			string linkToShare = link;
+			string linkToShare = link_share();
             FB.Feed(
                     string.Empty,
                     linkToShare,
