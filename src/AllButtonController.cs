@@ -1739,7 +1739,7 @@ public class AllButtonController : MonoBehaviour
 					}
 					
 					escValueIs = 1;
-					StartCoroutine(Wait_two_sec01());
+					StartCoroutine(Load_level01());
 					break;
 				case 2:
 					if (!level02.activeInHierarchy || !gameplayUI.activeInHierarchy)
@@ -1749,7 +1749,7 @@ public class AllButtonController : MonoBehaviour
 					}
 					
 					escValueIs = 2;
-					StartCoroutine(Wait_two_sec02());
+					StartCoroutine(Load_level02());
 					break;
 				case 3:
 					if (!level03.activeInHierarchy || !gameplayUI.activeInHierarchy)
@@ -1759,7 +1759,7 @@ public class AllButtonController : MonoBehaviour
 					}
 					
 					escValueIs = 3;
-					StartCoroutine(Wait_two_sec03());
+					StartCoroutine(Load_level03());
 					break;
 				case 4:
 					if (!level04.activeInHierarchy || !gameplayUI.activeInHierarchy)
@@ -1769,7 +1769,7 @@ public class AllButtonController : MonoBehaviour
 					}
 					
 					escValueIs = 4;
-					StartCoroutine(Wait_two_sec04());
+					StartCoroutine(Load_level04());
 					break;
 			}
 		}
@@ -1860,7 +1860,7 @@ public class AllButtonController : MonoBehaviour
 				
 				// The field sets below run before the coroutine resumes, since it waits 0.5 s
 				// first.
-				StartCoroutine(Wait_two_sec01());
+				StartCoroutine(Load_level01());
 				
 				universal_Level_Nos = 1;
 				escValueIs = 1;
@@ -1871,7 +1871,7 @@ public class AllButtonController : MonoBehaviour
 	/// Frames court 1 after a 0.5 s delay. The gameplay UI sits 19.8 units left of the court
 	/// centre: 120 - 19.8 = 100.2. Other courts are hidden after this one is set up.
 	/// </summary>
-	IEnumerator Wait_two_sec01()
+	IEnumerator Load_level01()
 	{
 		yield return new WaitForSeconds(0.5f);
 	
@@ -1983,7 +1983,7 @@ public class AllButtonController : MonoBehaviour
 					targetTextMesh.text = string.Empty+PlayerController.targetScore;
 				}
 				
-				StartCoroutine(Wait_two_sec02());
+				StartCoroutine(Load_level02());
 				
 				universal_Level_Nos = 2;
 				escValueIs = 2;
@@ -1993,7 +1993,7 @@ public class AllButtonController : MonoBehaviour
 	/// <summary>
 	/// Court 2 version of the setup. The UI is at 60 - 19.8 = 40.2.
 	/// </summary>
-	IEnumerator Wait_two_sec02()
+	IEnumerator Load_level02()
 	{
 		yield return new WaitForSeconds(0.5f);
 	
@@ -2101,7 +2101,7 @@ public class AllButtonController : MonoBehaviour
 					targetTextMesh.text = string.Empty+PlayerController.targetScore;
 				}
 				
-				StartCoroutine(Wait_two_sec03());
+				StartCoroutine(Load_level03());
 				
 				universal_Level_Nos = 3;
 				escValueIs = 3;
@@ -2111,7 +2111,7 @@ public class AllButtonController : MonoBehaviour
 	/// <summary>
 	/// Court 3 version of the setup. The UI is at 0 - 19.8 = -19.8.
 	/// </summary>
-	IEnumerator Wait_two_sec03()
+	IEnumerator Load_level03()
 	{
 		yield return new WaitForSeconds(0.5f);
 	
@@ -2218,7 +2218,7 @@ public class AllButtonController : MonoBehaviour
 					targetTextMesh.text = string.Empty+PlayerController.targetScore;
 				}
 				
-				StartCoroutine(Wait_two_sec04());
+				StartCoroutine(Load_level04());
 				
 				universal_Level_Nos = 4;
 				escValueIs = 4;
@@ -2228,7 +2228,7 @@ public class AllButtonController : MonoBehaviour
 	/// <summary>
 	/// Court 4 version of the setup. The UI is at 180 - 19.8 = 160.2.
 	/// </summary>
-	IEnumerator Wait_two_sec04()
+	IEnumerator Load_level04()
 	{
 		yield return new WaitForSeconds(0.5f);
 	
