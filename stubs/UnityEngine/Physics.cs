@@ -76,6 +76,7 @@ namespace UnityEngine
             List<Collider> colliders = Active();
             var solids = colliders.FindAll(c => !c.isTrigger && c.GetComponent<Rigidbody>() == null);
             var bodies = colliders.FindAll(c => c.GetComponent<Rigidbody>() != null);
+            var triggers = colliders.FindAll(c => c.isTrigger);
             foreach (Collider body in bodies)
             {
                 var rigidbody = body.GetComponent<Rigidbody>();
@@ -127,7 +128,7 @@ namespace UnityEngine
             }
             foreach (Collider body in bodies)
             {
-                foreach (Collider trigger in colliders.FindAll(c => c.isTrigger))
+                foreach (Collider trigger in triggers)
                 {
                     bool was = inside.Contains((body, trigger)), now = body.Overlaps(trigger);
                     string message = now ? (was ? "OnTriggerStay" : "OnTriggerEnter") : was ? "OnTriggerExit" : null;
